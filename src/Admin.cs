@@ -65,9 +65,9 @@ namespace SFAAdmin
 
         private void SFAHelpButton_Click(object sender, EventArgs e)
         {
-            // Resolved against the current working directory, which is not always the executable's
-            // folder.
-            Process.Start(System.IO.Directory.GetCurrentDirectory() + "\\" + helpFilePath);
+            // Resolved against the executable's folder, where the guide is shipped, whatever the
+            // current working directory is.
+            Process.Start(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, helpFilePath));
         }
     }
 }
