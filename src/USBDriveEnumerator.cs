@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Management;
 
@@ -22,8 +23,8 @@ namespace SFAAdmin
             foreach (ManagementObject drive in searcher.Get())
             {
                 USBDriveInfo info = new USBDriveInfo();
-                info.name = drive["Model"] == null ? "" : drive["Model"].ToString();
-                info.serial = drive["SerialNumber"] == null ? "" : drive["SerialNumber"].ToString();
+                info.name = Convert.ToString(drive["Model"]);
+                info.serial = Convert.ToString(drive["SerialNumber"]);
                 drives.Add(info);
             }
 
