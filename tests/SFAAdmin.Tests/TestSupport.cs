@@ -63,7 +63,7 @@ namespace SFAAdmin.Tests
         }
 
         /// <summary>
-        /// Registers drives as Settings would, each given as name and hardware ID.
+        /// Registers drives as Settings would, each given by its hardware ID and named after it.
         /// </summary>
         internal static void RegisterDrives(ParametersHandler.DongleType type, params string[] hardwareIDs)
         {
