@@ -4,6 +4,7 @@ using System.Data;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
@@ -629,10 +630,10 @@ namespace SFAAdmin
 			if( res == DialogResult.OK)
 			{
 				ListViewItem item;
-				// Paths that already have a matching item are not added again.
+				// Paths already listed, exactly as written, are not added again.
 				for( int i=0; i< addFileDialog.FileNames.Length; i++ )
 				{
-					item = packageFilesListView.FindItemWithText( addFileDialog.FileNames[i] );
+					item = packageFilesListView.Items.Cast<ListViewItem>().FirstOrDefault( listed => listed.Text == addFileDialog.FileNames[i] );
 					if( item == null )
 					{
 						packageFilesListView.Items.Add( addFileDialog.FileNames[i] );

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Resources;
 
@@ -117,8 +118,8 @@ namespace SFAAdmin
             {
                 foreach (string file in addFileDialog.FileNames)
                 {
-                    // Paths already listed are skipped, so each file is processed once.
-                    ListViewItem item = filesListView.FindItemWithText(file);
+                    // Paths already listed, exactly as written, are skipped, so each file is processed once.
+                    ListViewItem item = filesListView.Items.Cast<ListViewItem>().FirstOrDefault(listed => listed.Text == file);
 
                     if (item == null)
                     {

@@ -12,14 +12,16 @@ namespace SFAAdmin.Tests
         [Fact]
         public void FinishWritesEachProtectedFileWithItsMetadataIntoTheFolder()
         {
-            string first = WriteFile("report.txt", "quarterly report");
-            string second = WriteFile("plan.txt", "project plan");
+            // A listed path that the next one is a prefix of, or that differs from it only in case,
+            // names another file.
+            string[] names = { "report.txt.bak", "report.txt", "Report.txt", "plan.txt" };
+            string[] files = names.Select(name => WriteFile(name, "contents of " + name)).ToArray();
             string target = Path.Combine(folder, "protected");
             RegisterExceptions("*.tmp");
 
-            Assert.Equal(new[] { "2 files have been protected successfully in " + target }, ProtectThroughWizard(target, first, second));
+            Assert.Equal(new[] { "4 files have been protected successfully in " + target }, ProtectThroughWizard(target, files));
 
-            foreach (string name in new[] { "report.txt", "plan.txt" })
+            foreach (string name in names)
             {
                 byte[] protectedData = File.ReadAllBytes(Path.Combine(target, name));
                 Assert.NotEqual(File.ReadAllBytes(Path.Combine(folder, name)), protectedData);

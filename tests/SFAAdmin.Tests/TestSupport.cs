@@ -86,8 +86,9 @@ namespace SFAAdmin.Tests
         }
 
         /// <summary>
-        /// Registers admin drive AA11 and user drive BB22, then protects the files into target
-        /// through the Protect Data wizard's Finish; returns the texts of the dialogs it showed.
+        /// Registers admin drive AA11 and user drive BB22, chooses the files in the Protect Data
+        /// wizard's file dialog and protects them into target through its Finish; returns the texts
+        /// of the dialogs that Finish showed.
         /// </summary>
         protected static List<string> ProtectThroughWizard(string target, params string[] files)
         {
@@ -96,9 +97,9 @@ namespace SFAAdmin.Tests
             Directory.CreateDirectory(target);
             CreatePackageWizardForm wizard = new CreatePackageWizardForm();
             wizard.Show();
-            foreach (string file in files)
+            using (new Dialogs(Dialogs.ChooseFiles(files)))
             {
-                Find<ListView>(wizard, "packageFilesListView").Items.Add(file);
+                Click(wizard, "addFileButton_Click");
             }
             Find<TextBox>(wizard, "packagePathTextBox").Text = target;
             using (Dialogs dialogs = new Dialogs(Dialogs.Press(DialogResult.OK)))
@@ -191,6 +192,19 @@ namespace SFAAdmin.Tests
                 ListView drives = (ListView)form.Controls.Find("drivesListView", true).Single();
                 drives.Items.Cast<ListViewItem>().Single(item => item.SubItems[1].Text == hardwareID).Selected = true;
                 form.DialogResult = DialogResult.OK;
+            };
+        }
+
+        /// <summary>
+        /// Types the paths, each in quotes, into Mono's file dialog and clicks Open.
+        /// </summary>
+        public static Action<Form> ChooseFiles(params string[] paths)
+        {
+            return form =>
+            {
+                form.Controls.OfType<ComboBox>().Single(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text =
+                    string.Join(" ", paths.Select(path => "\"" + path + "\""));
+                form.Controls.OfType<Button>().Single(button => button.Text == "Open").PerformClick();
             };
         }
 
