@@ -105,8 +105,8 @@ namespace SFAAdmin
             {
                 // Removes the zero padding that GetBuffer leaves after the JSON, so only the JSON
                 // text is parsed.
-                string str = Encoding.Default.GetString(donglesInfo, 0, donglesInfo.Length).Replace("\0", "");
-                MemoryStream memorystream = new MemoryStream(Encoding.Default.GetBytes(str));
+                string str = Encoding.UTF8.GetString(donglesInfo, 0, donglesInfo.Length).Replace("\0", "");
+                MemoryStream memorystream = new MemoryStream(Encoding.UTF8.GetBytes(str));
                 // The empty list only supplies the type Dongle[].
                 DataContractJsonSerializer ser = new DataContractJsonSerializer(dongles.ToArray().GetType());
                 dongles.AddRange((Dongle[])ser.ReadObject(memorystream));
@@ -132,8 +132,8 @@ namespace SFAAdmin
 
             if (exceptionsInfo != null)
             {
-                string str = Encoding.Default.GetString(exceptionsInfo, 0, exceptionsInfo.Length).Replace("\0", "");
-                MemoryStream memorystream = new MemoryStream(Encoding.Default.GetBytes(str));
+                string str = Encoding.UTF8.GetString(exceptionsInfo, 0, exceptionsInfo.Length).Replace("\0", "");
+                MemoryStream memorystream = new MemoryStream(Encoding.UTF8.GetBytes(str));
                 DataContractJsonSerializer ser = new DataContractJsonSerializer(exceptions.ToArray().GetType());
                 exceptions.AddRange((Exception[])ser.ReadObject(memorystream));
             }

@@ -6,7 +6,7 @@ namespace SFAAdmin.Tests
 {
     public class SettingsTests : ProgramTest
     {
-        private const string drives = "Kingston DataTraveler|AA11;SanDisk Cruzer|BB22";
+        private const string drives = "Kingston DataTraveler|AA11;SanDisk Cruzer USB-Gerät|BB22";
 
         [Fact]
         public void SettingsAddsDrivesAndExceptionsAndSaveKeepsThemForTheNextOpening()
@@ -15,7 +15,7 @@ namespace SFAAdmin.Tests
             FlashDrivesWizardForm settings = new FlashDrivesWizardForm();
             settings.Show();
             using (Dialogs dialogs = new Dialogs(Dialogs.PickDrive("AA11"), Dialogs.PickDrive("BB22"),
-                Dialogs.EnterException("*.tmp", "Temporary files"), Dialogs.EnterException("~*", "Lock files")))
+                Dialogs.EnterException("*.tmp", "Temporary files"), Dialogs.EnterException("~*", "Sperrdateien für Office")))
             {
                 Click(settings, "addAdminDriveButton_Click");
                 Click(settings, "addUserDriveButton_Click");
@@ -28,8 +28,8 @@ namespace SFAAdmin.Tests
 
             ParametersHandler handler = new ParametersHandler();
             Assert.Equal(new[] { "AA11" }, handler.GetDonglesList(ParametersHandler.DongleType.Admin).Select(d => d.hardwareID));
-            Assert.Equal(new[] { "SanDisk Cruzer" }, handler.GetDonglesList(ParametersHandler.DongleType.User).Select(d => d.name));
-            Assert.Equal(new[] { "Temporary files", "Lock files" }, handler.GetExceptionsList().Select(x => x.description));
+            Assert.Equal(new[] { "SanDisk Cruzer USB-Gerät" }, handler.GetDonglesList(ParametersHandler.DongleType.User).Select(d => d.name));
+            Assert.Equal(new[] { "Temporary files", "Sperrdateien für Office" }, handler.GetExceptionsList().Select(x => x.description));
 
             using (FlashDrivesWizardForm reopened = new FlashDrivesWizardForm())
             {
