@@ -41,26 +41,34 @@ namespace SFAAdmin
                 return;
             }
 
-            CreatePackageWizardForm wizard = new CreatePackageWizardForm();
-            wizard.ShowDialog();
+            using (CreatePackageWizardForm wizard = new CreatePackageWizardForm())
+            {
+                wizard.ShowDialog();
+            }
         }
 
         private void ExtractDataButton_Click(object sender, EventArgs e)
         {
-            DataExtractor dataExtractorForm = new DataExtractor();
-            dataExtractorForm.ShowDialog();
+            using (DataExtractor dataExtractorForm = new DataExtractor())
+            {
+                dataExtractorForm.ShowDialog();
+            }
         }
 
         private void SettingsButton_Click(object sender, EventArgs e)
         {
-            FlashDrivesWizardForm flashDriveswizard = new FlashDrivesWizardForm();
-            flashDriveswizard.ShowDialog();
+            using (FlashDrivesWizardForm flashDriveswizard = new FlashDrivesWizardForm())
+            {
+                flashDriveswizard.ShowDialog();
+            }
         }
 
         private void AboutButton_Click(object sender, EventArgs e)
         {
-            AboutForm aboutForm = new AboutForm();
-            aboutForm.ShowDialog();
+            using (AboutForm aboutForm = new AboutForm())
+            {
+                aboutForm.ShowDialog();
+            }
         }
 
         private void SFAHelpButton_Click(object sender, EventArgs e)

@@ -89,9 +89,11 @@ namespace SFAAdmin
 
             // Hidden while the results show, then closed once the results dialog is dismissed.
             this.Hide();
-            ExtractedData exrtactedDataForm = new ExtractedData();
-            exrtactedDataForm.SetExtractedInfo(extractResult);
-            exrtactedDataForm.ShowDialog();
+            using (ExtractedData exrtactedDataForm = new ExtractedData())
+            {
+                exrtactedDataForm.SetExtractedInfo(extractResult);
+                exrtactedDataForm.ShowDialog();
+            }
             Close();
         }
 

@@ -732,75 +732,77 @@ namespace SFAAdmin
 
         private void addAdminDriveButton_Click(object sender, EventArgs e)
         {
-            AddDriveForm form = new AddDriveForm();
-
-            if (DialogResult.OK == form.ShowDialog())
+            using (AddDriveForm form = new AddDriveForm())
             {
-                USBDriveEnumerator.USBDriveInfo driveInfo;
-                if (!form.GetDriveInformation(out driveInfo))
+                if (DialogResult.OK == form.ShowDialog())
                 {
-                    return;
-                }
-                //checking if the new flash drive is already in the Drive lists
-                int driveIndex = IsDriveExist(userDrivesGridView, driveInfo.serial);
-                if (-1 != driveIndex)
-                {
-                    DialogResult result = MessageBox.Show("The flash drive is already as a user flash drive.Do you want it to be added to the Admin Flash drives list?", "SFA Admin", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
-                    if (DialogResult.Cancel == result)
+                    USBDriveEnumerator.USBDriveInfo driveInfo;
+                    if (!form.GetDriveInformation(out driveInfo))
                     {
                         return;
                     }
-                    userDrivesGridView.Rows.RemoveAt(driveIndex);
+                    //checking if the new flash drive is already in the Drive lists
+                    int driveIndex = IsDriveExist(userDrivesGridView, driveInfo.serial);
+                    if (-1 != driveIndex)
+                    {
+                        DialogResult result = MessageBox.Show("The flash drive is already as a user flash drive.Do you want it to be added to the Admin Flash drives list?", "SFA Admin", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
+                        if (DialogResult.Cancel == result)
+                        {
+                            return;
+                        }
+                        userDrivesGridView.Rows.RemoveAt(driveIndex);
+
+                        adminDrivesGridView.Rows.Add(driveInfo.name, driveInfo.serial, DateTime.Now.ToString(dateFormat));
+                        return;
+                    }
+
+                    driveIndex = IsDriveExist(adminDrivesGridView, driveInfo.serial);
+                    if (-1 != driveIndex)
+                    {
+                        MessageBox.Show("The flash drive is already as an admin flash drive.", "SFA Admin", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
 
                     adminDrivesGridView.Rows.Add(driveInfo.name, driveInfo.serial, DateTime.Now.ToString(dateFormat));
-                    return;
                 }
-
-                driveIndex = IsDriveExist(adminDrivesGridView, driveInfo.serial);
-                if (-1 != driveIndex)
-                {
-                    MessageBox.Show("The flash drive is already as an admin flash drive.", "SFA Admin", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    return;
-                }
-
-                adminDrivesGridView.Rows.Add(driveInfo.name, driveInfo.serial, DateTime.Now.ToString(dateFormat));
             }
         }
 
         private void addUserDriveButton_Click(object sender, EventArgs e)
         {
-            AddDriveForm form = new AddDriveForm();
-
-            if (DialogResult.OK == form.ShowDialog())
+            using (AddDriveForm form = new AddDriveForm())
             {
-                USBDriveEnumerator.USBDriveInfo driveInfo;
-                if (!form.GetDriveInformation(out driveInfo))
+                if (DialogResult.OK == form.ShowDialog())
                 {
-                    return;
-                }
-                //checking if the new flash drive is already in the Drive lists
-                int driveIndex = IsDriveExist(adminDrivesGridView, driveInfo.serial);
-                if (-1 != driveIndex)
-                {
-                    DialogResult result = MessageBox.Show("The flash drive is already as an admin flash drive.Do you want it to be added to the User Flash drives list?", "SFA Admin", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
-                    if (DialogResult.Cancel == result)
+                    USBDriveEnumerator.USBDriveInfo driveInfo;
+                    if (!form.GetDriveInformation(out driveInfo))
                     {
                         return;
                     }
-                    adminDrivesGridView.Rows.RemoveAt(driveIndex);
+                    //checking if the new flash drive is already in the Drive lists
+                    int driveIndex = IsDriveExist(adminDrivesGridView, driveInfo.serial);
+                    if (-1 != driveIndex)
+                    {
+                        DialogResult result = MessageBox.Show("The flash drive is already as an admin flash drive.Do you want it to be added to the User Flash drives list?", "SFA Admin", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
+                        if (DialogResult.Cancel == result)
+                        {
+                            return;
+                        }
+                        adminDrivesGridView.Rows.RemoveAt(driveIndex);
 
-                    userDrivesGridView.Rows.Add(driveInfo.name, driveInfo.serial, DateTime.Now.ToString(dateFormat));
-                    return;
+                        userDrivesGridView.Rows.Add(driveInfo.name, driveInfo.serial, DateTime.Now.ToString(dateFormat));
+                        return;
+                    }
+
+                    driveIndex = IsDriveExist(userDrivesGridView, driveInfo.serial);
+                    if (-1 != driveIndex)
+                    {
+                        MessageBox.Show("The flash drive is already as a user flash drive.", "SFA Admin", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
+
+                    userDrivesGridView.Rows.Add(driveInfo.name, driveInfo.serial,DateTime.Now.ToString(dateFormat));
                 }
-
-                driveIndex = IsDriveExist(userDrivesGridView, driveInfo.serial);
-                if (-1 != driveIndex)
-                {
-                    MessageBox.Show("The flash drive is already as a user flash drive.", "SFA Admin", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    return;
-                }
-
-                userDrivesGridView.Rows.Add(driveInfo.name, driveInfo.serial,DateTime.Now.ToString(dateFormat));
             }
 
         }
@@ -834,21 +836,22 @@ namespace SFAAdmin
 
         private void addException_Click(object sender, EventArgs e)
         {
-            AddExceptionForm form = new AddExceptionForm();
-
-            if (DialogResult.OK == form.ShowDialog())
+            using (AddExceptionForm form = new AddExceptionForm())
             {
-                KeyValuePair<string, string> newException = form.GetExceptionInformation();               
-
-                int  exceptionIndex = IsExceptionExist(exceptionsGridView, newException.Key);
-                if (-1 != exceptionIndex)
+                if (DialogResult.OK == form.ShowDialog())
                 {
-                    MessageBox.Show("Current file mask is already exists.", "SFA Admin", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    return;
-                }
+                    KeyValuePair<string, string> newException = form.GetExceptionInformation();               
+
+                    int  exceptionIndex = IsExceptionExist(exceptionsGridView, newException.Key);
+                    if (-1 != exceptionIndex)
+                    {
+                        MessageBox.Show("Current file mask is already exists.", "SFA Admin", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
                
-                    exceptionsGridView.Rows.Add(newException.Key, newException.Value,DateTime.Now.ToString(dateFormat));
+                        exceptionsGridView.Rows.Add(newException.Key, newException.Value,DateTime.Now.ToString(dateFormat));
                              
+                }
             }
         }
 
