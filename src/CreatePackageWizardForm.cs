@@ -57,7 +57,7 @@ namespace SFAAdmin
 		private Button deleteFileButton;
 		private Button addFileButton;
 		private Panel applicationsPanel;
-		private Label applicationsAllowlLabel;
+		private Label applicationsAllowListLabel;
 		private ListView applicationsListView;
 		/// <summary>
 		/// The order here must match currentPageNumber (0 general, 1 flash drives, 2 exceptions, 3
@@ -133,7 +133,7 @@ namespace SFAAdmin
 			this.addFileButton = new System.Windows.Forms.Button();
 			this.packageFilesListView = new System.Windows.Forms.ListView();
 			this.applicationsPanel = new System.Windows.Forms.Panel();
-			this.applicationsAllowlLabel = new System.Windows.Forms.Label();
+			this.applicationsAllowListLabel = new System.Windows.Forms.Label();
 			this.applicationsListView = new System.Windows.Forms.ListView();
 			this.trustedApplicationsCheckBox = new System.Windows.Forms.CheckBox();
 			this.packageFolderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
@@ -342,7 +342,7 @@ namespace SFAAdmin
 			// 
 			this.applicationsPanel.BackColor = System.Drawing.Color.White;
 			this.applicationsPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.applicationsPanel.Controls.Add(this.applicationsAllowlLabel);
+			this.applicationsPanel.Controls.Add(this.applicationsAllowListLabel);
 			this.applicationsPanel.Controls.Add(this.applicationsListView);
 			this.applicationsPanel.Controls.Add(this.trustedApplicationsCheckBox);
 			this.applicationsPanel.Location = new System.Drawing.Point(190, 72);
@@ -350,16 +350,16 @@ namespace SFAAdmin
 			this.applicationsPanel.Size = new System.Drawing.Size(390, 272);
 			this.applicationsPanel.TabIndex = 1;
 			// 
-			// applicationsAllowlLabel
+			// applicationsAllowListLabel
 			// 
-			this.applicationsAllowlLabel.AutoSize = true;
-			this.applicationsAllowlLabel.Location = new System.Drawing.Point(8, 52);
-			this.applicationsAllowlLabel.Name = "applicationsAllowlLabel";
-			this.applicationsAllowlLabel.Size = new System.Drawing.Size(362, 26);
-			this.applicationsAllowlLabel.TabIndex = 2;
-			this.applicationsAllowlLabel.Text = "Applications with signatures issued by the following vendors are added to \r\nthe t" +
+			this.applicationsAllowListLabel.AutoSize = true;
+			this.applicationsAllowListLabel.Location = new System.Drawing.Point(8, 52);
+			this.applicationsAllowListLabel.Name = "applicationsAllowListLabel";
+			this.applicationsAllowListLabel.Size = new System.Drawing.Size(362, 26);
+			this.applicationsAllowListLabel.TabIndex = 2;
+			this.applicationsAllowListLabel.Text = "Applications with signatures issued by the following vendors are added to \r\nthe t" +
     "rusted list:.";
-			this.applicationsAllowlLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.applicationsAllowListLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// applicationsListView
 			// 
@@ -870,14 +870,14 @@ namespace SFAAdmin
 			int left = 5;
 			int top = 5;
 			float size = 9;
-			using (Font arialFont = new Font("Tahoma", size, FontStyle.Bold)) 
+			using (Font headerFont = new Font("Tahoma", size, FontStyle.Bold)) 
 			{ 
 				// currentPageNumber must stay within 0 to 3, the four entries in headers.
-				e.Graphics.DrawString(headers[currentPageNumber].Key, arialFont, Brushes.White, new Point(left, top)); 
+				e.Graphics.DrawString(headers[currentPageNumber].Key, headerFont, Brushes.White, new Point(left, top)); 
 			} 
-			using (Font arialFont = new Font("Tahoma", size)) 
+			using (Font textFont = new Font("Tahoma", size)) 
 			{ 
-				e.Graphics.DrawString(headers[currentPageNumber].Value, arialFont, Brushes.White, new Point(left, top + 20)); 
+				e.Graphics.DrawString(headers[currentPageNumber].Value, textFont, Brushes.White, new Point(left, top + 20)); 
 			} 
 		}
 		#endregion
