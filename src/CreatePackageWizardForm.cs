@@ -765,7 +765,7 @@ namespace SFAAdmin
 				}
 			}
 
-			Gui.Wizard.Wizard objSender = (Gui.Wizard.Wizard)sender;;
+			Gui.Wizard.Wizard objSender = (Gui.Wizard.Wizard)sender;
 
 			// Only drives checked in the grid count here; admin drives are added after this check,
 			// so they never satisfy it.
@@ -788,7 +788,7 @@ namespace SFAAdmin
 			List<string> files = new List<string>();
 			foreach( ListViewItem item in packageFilesListView.Items )
 			{
-				files.Add( item.Text.ToString() );
+				files.Add( item.Text );
 			}
 			if( files.Count == 0 )
 			{

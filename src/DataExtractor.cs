@@ -64,26 +64,26 @@ namespace SFAAdmin
             {
                 // Each protected file needs a companion metadata file named after it with the
                 // metadata suffix.
-                if (metaDataHandler.IsMetaDataExist(item.Text.ToString()))
+                if (metaDataHandler.IsMetaDataExist(item.Text))
                 {
                     // Gets the key from the metadata using the serials of connected admin drives;
                     // an empty result means none of them matched.
-                    string key = metaDataHandler.GetProtectedKey(item.Text.ToString(), symbolicNames);
+                    string key = metaDataHandler.GetProtectedKey(item.Text, symbolicNames);
 
                     if (key.Length == 0)
                     {
-                        extractResult.Add(item.Text.ToString() + " - failed (Admin flash drive isn't detected)");
+                        extractResult.Add(item.Text + " - failed (Admin flash drive isn't detected)");
                         continue;
                     }
-                    ProtectedFilesManager.UnProtectFile(item.Text.ToString(),
-                                                        filePathManager.GenerateFileName(dataPackagePathTextBox.Text, item.Text.ToString()),
+                    ProtectedFilesManager.UnProtectFile(item.Text,
+                                                        filePathManager.GenerateFileName(dataPackagePathTextBox.Text, item.Text),
                                                         key);
-                    extractResult.Add(item.Text.ToString() + " - unprotected");
+                    extractResult.Add(item.Text + " - unprotected");
                 }
                 else
                 {
                     // The reported name is the file path followed by the metadata suffix.
-                    extractResult.Add(item.Text.ToString() + " - failed (" + item.Text.ToString() + SFAMetaDataHandler.GetMetaDataSuffix() + " file not found)");
+                    extractResult.Add(item.Text + " - failed (" + item.Text + SFAMetaDataHandler.GetMetaDataSuffix() + " file not found)");
                 }
             }
 
