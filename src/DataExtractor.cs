@@ -45,14 +45,14 @@ namespace SFAAdmin
             USBDriveEnumerator enumerator = new USBDriveEnumerator();
             List<USBDriveEnumerator.USBDriveInfo> flashDrivesList = enumerator.EnumerateFlashDrives();
 
-            List<string> symbolicNames = new List<string>();
+            List<string> connectedAdminSerials = new List<string>();
 
             foreach (USBDriveEnumerator.USBDriveInfo drive in flashDrivesList)
             {
                 // Connected drives are matched by serial against the stored hardwareID values.
                 if (adminDongles.Contains(drive.serial))
                 {
-                    symbolicNames.Add(drive.serial);
+                    connectedAdminSerials.Add(drive.serial);
                 }
             }
 
@@ -68,7 +68,7 @@ namespace SFAAdmin
                 {
                     // Gets the key from the metadata using the serials of connected admin drives;
                     // an empty result means none of them matched.
-                    string key = metaDataHandler.GetProtectedKey(item.Text, symbolicNames);
+                    string key = metaDataHandler.GetProtectedKey(item.Text, connectedAdminSerials);
 
                     if (key.Length == 0)
                     {
@@ -89,10 +89,10 @@ namespace SFAAdmin
 
             // Hidden while the results show, then closed once the results dialog is dismissed.
             this.Hide();
-            using (ExtractedData exrtactedDataForm = new ExtractedData())
+            using (ExtractedData extractedDataForm = new ExtractedData())
             {
-                exrtactedDataForm.SetExtractedInfo(extractResult);
-                exrtactedDataForm.ShowDialog();
+                extractedDataForm.SetExtractedInfo(extractResult);
+                extractedDataForm.ShowDialog();
             }
             Close();
         }
