@@ -673,13 +673,13 @@ namespace SFAAdmin
                            
         }
 
-        private void DeleteSelectedCels(DataGridView girdView)
+        private void DeleteSelectedCells(DataGridView gridView)
         {
-            foreach (DataGridViewCell cell in girdView.SelectedCells)
+            foreach (DataGridViewCell cell in gridView.SelectedCells)
             {
                 if (cell.Selected)
                 {
-                    girdView.Rows.RemoveAt(cell.RowIndex);
+                    gridView.Rows.RemoveAt(cell.RowIndex);
                 }
             }
         }
@@ -820,18 +820,18 @@ namespace SFAAdmin
 
         private int IsExceptionExist(DataGridView dataView, string fileMask)
         {
-            int driveIndex = -1;
+            int exceptionIndex = -1;
 
             foreach (DataGridViewRow row in dataView.Rows)
             {
                 if (row.Cells[0].Value.ToString().Equals(fileMask))
                 {
-                    driveIndex = row.Index;
+                    exceptionIndex = row.Index;
                     break;
                 }
             }
 
-            return driveIndex;
+            return exceptionIndex;
         }
 
         private void addException_Click(object sender, EventArgs e)
